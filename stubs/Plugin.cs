@@ -1,5 +1,5 @@
-// Stand-in for the Silverlight plug-in that hosts the application: it starts it and shows the tree as numbered
-// text rows.
+// Stand-in for the Silverlight plug-in that hosts the application: it starts it, shows the tree as numbered text
+// rows and clicks the expander of each row whose number is typed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +18,14 @@ public static class Plugin {
         Type type = typeof(Plugin).Assembly.GetTypes().Single(t => t.IsSubclassOf(typeof(Application)));
         Application application = Start((Application)Activator.CreateInstance(type));
         Print(application);
-        while (Console.ReadLine() != null) {
+        string line;
+        while ((line = Console.ReadLine()) != null) {
+            Deployment.Current.Dispatcher.BeginInvoke(() => {
+                RadTreeViewItem row = Rows(application)[int.Parse(line) - 1].Item;
+                row.IsExpanded = !row.IsExpanded;
+            });
+            Deployment.Current.Dispatcher.Run();
+            Print(application);
         }
         application.OnExit();
     }
@@ -33,13 +40,19 @@ public static class Plugin {
     private static void Add(List<(RadTreeViewItem Item, int Depth)> rows, List<RadTreeViewItem> items, int depth) {
         foreach (RadTreeViewItem item in items) {
             rows.Add((item, depth));
+            if (item.IsExpanded) {
+                Add(rows, item.Items, depth + 1);
+            }
         }
     }
 
     private static void Print(Application application) {
         List<(RadTreeViewItem Item, int Depth)> rows = Rows(application);
         for (int i = 0; i < rows.Count; i++) {
-            Console.WriteLine($"{i + 1,3} {new string(' ', 2 * rows[i].Depth)}  {rows[i].Item.Header}");
+            RadTreeViewItem item = rows[i].Item;
+            char mark = !item.HasItems ? ' ' : item.IsExpanded ? '-' : '+';
+            object header = item.Header is TextBlock text ? text.Text : item.Header;
+            Console.WriteLine($"{i + 1,3} {new string(' ', 2 * rows[i].Depth)}{mark} {header}");
         }
     }
 }

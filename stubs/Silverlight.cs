@@ -3,7 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Threading;
 using System.Xml.Linq;
 
@@ -51,7 +53,15 @@ namespace System.Windows {
                 if (attribute.Name == XName.Get("Name", Xaml)) {
                     page.Names[attribute.Value] = target;
                 } else if (!attribute.IsNamespaceDeclaration && attribute.Name != XName.Get("Class", Xaml)) {
-                    target.GetType().GetProperty(attribute.Name.LocalName).SetValue(target, attribute.Value);
+                    PropertyInfo property = target.GetType().GetProperty(attribute.Name.LocalName);
+                    var binding = attribute.Value.StartsWith("{Binding ") ? new Binding(attribute.Value[9..^1]) : null;
+                    if (binding == null) {
+                        property.SetValue(target, attribute.Value);
+                    } else if (property.PropertyType.IsAssignableFrom(typeof(Binding))) {
+                        property.SetValue(target, binding);
+                    } else {
+                        ((FrameworkElement)target).Bindings.Add((property, binding));
+                    }
                 }
             }
             foreach (XElement child in element.Elements()) {
@@ -60,6 +70,8 @@ namespace System.Windows {
                     foreach (XElement value in child.Elements()) {
                         target.GetType().GetProperty(property[1]).SetValue(target, Create(value, page));
                     }
+                } else if (target is DataTemplate template) {
+                    template.Content = child;
                 } else if (target is Grid grid) {
                     grid.Children.Add((UIElement)Create(child, page));
                 } else {
@@ -82,9 +94,26 @@ namespace System.Windows {
 
     public class FrameworkElement : UIElement {
         internal readonly Dictionary<string, object> Names = new Dictionary<string, object>();
+        internal readonly List<(PropertyInfo Property, Binding Binding)> Bindings = new List<(PropertyInfo, Binding)>();
+
+        public object DataContext {
+            set {
+                foreach ((PropertyInfo property, Binding binding) in this.Bindings) {
+                    property.SetValue(this, binding.Evaluate(value));
+                }
+            }
+        }
 
         public object FindName(string name) {
             return this.Names.GetValueOrDefault(name);
+        }
+    }
+
+    public class DataTemplate {
+        internal XElement Content;
+
+        public FrameworkElement LoadContent() {
+            return (FrameworkElement)Application.Create(this.Content, null);
         }
     }
 
@@ -101,6 +130,24 @@ namespace System.Windows.Controls {
 
     public class Grid : FrameworkElement {
         public List<UIElement> Children { get; } = new List<UIElement>();
+    }
+
+    public class TextBlock : FrameworkElement {
+        public string Text { get; set; }
+    }
+}
+
+namespace System.Windows.Data {
+    public class Binding {
+        private readonly string path;
+
+        public Binding(string path) {
+            this.path = path;
+        }
+
+        internal object Evaluate(object source) {
+            return source.GetType().GetProperty(this.path).GetValue(source);
+        }
     }
 }
 

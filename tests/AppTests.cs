@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Controls;
 using ExpandingTreeBug;
 using Telerik.Windows.Controls;
 using Xunit;
@@ -9,9 +11,26 @@ public class AppTests {
         return (RadTreeView)page.FindName("TreeView");
     }
 
+    private static IEnumerable<string> Texts(IEnumerable<RadTreeViewItem> items) {
+        return items.Select(item => ((TextBlock)item.Header).Text);
+    }
+
     [Fact]
-    public void StartShowsTheTenRootNodes() {
-        RadTreeView tree = StartTree();
-        Assert.Equal(Enumerable.Range(1, 10).Select(i => "Node " + i), tree.Items.Select(item => ((ViewModel)item.Header).Name));
+    public void StartShowsTheTenRootNodesAndOnlyNode5HasItems() {
+        List<RadTreeViewItem> items = StartTree().Items;
+        Assert.Equal(Enumerable.Range(1, 10).Select(i => "Node " + i), Texts(items));
+        Assert.Same(items[4], items.Single(item => item.HasItems));
+    }
+
+    [Fact]
+    public void ExpandingNode5AndItsTwelfthChildShowsTheirChildren() {
+        RadTreeViewItem node5 = StartTree().Items[4];
+        node5.IsExpanded = true;
+        Assert.Equal(Enumerable.Repeat("Node 11", 12), Texts(node5.Items));
+        RadTreeViewItem twelfth = node5.Items[11];
+        Assert.Same(twelfth, node5.Items.Single(item => item.HasItems));
+        twelfth.IsExpanded = true;
+        Assert.Equal(Enumerable.Repeat("Node 22", 45), Texts(twelfth.Items));
+        Assert.DoesNotContain(twelfth.Items, item => item.HasItems);
     }
 }

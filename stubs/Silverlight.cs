@@ -1,4 +1,5 @@
-// Stand-in for the Silverlight runtime: only the System.Windows members that src/ and its XAML use.
+// Stand-in for the Silverlight runtime: only the System.Windows members that src/ and its XAML use. There is no page
+// and no script engine: HtmlWindow.Eval writes its script on one line of standard error, as a browser's console would.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,6 +31,12 @@ namespace System.Windows {
 
         internal void OnExit() {
             this.Exit?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal bool OnUnhandledException(Exception exception) {
+            var args = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+            this.UnhandledException?.Invoke(this, args);
+            return args.Handled;
         }
 
         public static void LoadComponent(object component, Uri resourceLocator) {
@@ -161,7 +168,13 @@ namespace System.Windows.Threading {
 
         public void Run() {
             while (this.queue.Count > 0) {
-                this.queue.Dequeue()();
+                try {
+                    this.queue.Dequeue()();
+                } catch (Exception exception) {
+                    if (!Application.Current.OnUnhandledException(exception)) {
+                        throw;
+                    }
+                }
             }
         }
     }
@@ -174,6 +187,7 @@ namespace System.Windows.Browser {
 
     public class HtmlWindow {
         public object Eval(string code) {
+            Console.Error.WriteLine(code);
             return null;
         }
     }

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using ExpandingTreeBug;
 using Telerik.Windows.Controls;
@@ -32,5 +35,21 @@ public class AppTests {
         twelfth.IsExpanded = true;
         Assert.Equal(Enumerable.Repeat("Node 22", 45), Texts(twelfth.Items));
         Assert.DoesNotContain(twelfth.Items, item => item.HasItems);
+    }
+
+    [Fact]
+    public void AnUnhandledErrorIsReportedToThePageAsOneScriptLine() {
+        StartTree();
+        var error = new StringWriter();
+        TextWriter console = Console.Error;
+        Console.SetError(error);
+        try {
+            Deployment.Current.Dispatcher.BeginInvoke(() => throw new InvalidOperationException("a \"b\" c\\d\r\ne"));
+            Deployment.Current.Dispatcher.Run();
+        } finally {
+            Console.SetError(console);
+        }
+        string script = Assert.Single(error.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+        Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'b' c\\\\d\\ne", script);
     }
 }

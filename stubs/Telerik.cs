@@ -11,14 +11,8 @@ namespace Telerik.Windows.Controls {
     }
 
     public class RadTreeView : FrameworkElement {
-        private IEnumerable itemsSource;
-
         public IEnumerable ItemsSource {
-            get { return this.itemsSource; }
-            set {
-                this.itemsSource = value;
-                this.Items = RadTreeViewItem.Make(value, this.ItemTemplate);
-            }
+            set { this.Items = RadTreeViewItem.Make(value, this.ItemTemplate); }
         }
 
         public DataTemplate ItemTemplate { get; set; }
@@ -52,8 +46,9 @@ namespace Telerik.Windows.Controls {
             foreach (object data in source) {
                 var item = new RadTreeViewItem { Header = data, template = template };
                 if (template != null) {
-                    item.Header = template.LoadContent();
-                    ((FrameworkElement)item.Header).DataContext = data;
+                    FrameworkElement content = template.LoadContent();
+                    content.DataContext = data;
+                    item.Header = content;
                 }
                 if (template is HierarchicalDataTemplate hierarchical) {
                     item.ItemsSource = (IEnumerable)hierarchical.ItemsSource.Evaluate(data);
